@@ -165,6 +165,10 @@ public class Beiny_p : MonoBehaviour {
 		Invoke ("Jump", 0.3f);
 	}
 
+	public void DefMass(){
+		rigidB.mass = 1;
+	}
+
 	void Jump(){
 		animate.SetInteger("jump",0);	// in animation lauch jump
 	}

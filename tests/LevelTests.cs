@@ -66,6 +66,14 @@ public class LevelTests : Game
 	}
 
 	[Fact]
+	public void LandingPutsBackTheMassThatChargingRaised()
+	{
+		Run("at Beiny_p 20 3", "wait", "call Beiny_p ToJumpDown", "wait 10", "hit GroundTrigger Ground");
+		Assert.Equal(1, Get<Rigidbody2D>("Beiny_p").mass);
+		Assert.DoesNotContain("no receiver", output.ToString());
+	}
+
+	[Fact]
 	public void TheHeroPicksUpCarriesAndThrowsTheBox()
 	{
 		Run("wait", "call Beiny_p ToFire", "wait", "hit Beiny_p Box", "down RightArrow", "wait 5", "up RightArrow");
