@@ -9,9 +9,9 @@ public class GuiButtonListener : MonoBehaviour {
 		Application.LoadLevel (ItemsManager._currentLevel);
 	}
 	public void NextLevel(){
-		// Saves the new level number as the highest unlocked level.
+		// Saves the new level's grid index, N - 1 for level N, as the highest unlocked.
 		ItemsManager._currentLevel ++;
-		PlayerPrefs.SetInt("LevelsOpen", ItemsManager._currentLevel);	// record current level.
+		PlayerPrefs.SetInt("LevelsOpen", ItemsManager._currentLevel - 1);	// record its grid index.
 		Application.LoadLevel (ItemsManager._currentLevel);
 			}
 		public void FreeCamera(){

@@ -148,6 +148,14 @@ public class LevelTests : Game
 	}
 
 	[Fact]
+	public void NextLevelThenMenuUnlocksExactlyTheLevelsReached()
+	{
+		Run("wait", "call GuiButtons NextLevel", "wait", "call GuiButtons ToMenu", "wait 2");
+		Assert.Equal(0, GameObject.Find("Level2").transform.Find("Buttons_1").GetComponent<Renderer>().sortingOrder);
+		Assert.Equal(2, GameObject.Find("Level3").transform.Find("Buttons_1").GetComponent<Renderer>().sortingOrder);
+	}
+
+	[Fact]
 	public void EnemyTouchesHurtBlinkAndKillTheHeroAndTheDitchKillsAtOnce()
 	{
 		Run("wait", "touch Beiny_p Enemy", "wait");
