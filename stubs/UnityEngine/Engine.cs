@@ -15,7 +15,7 @@ namespace UnityEngine
 			public int repeat;
 		}
 
-		public static int frame;
+		internal static int frame;
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Object> doomed = new List<Object>();
 		internal static List<Pending> invokes = new List<Pending>();
