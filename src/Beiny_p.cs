@@ -276,7 +276,7 @@ public class Beiny_p : MonoBehaviour {
 								}
 						}
 						if (Input.GetKeyUp (KeyCode.LeftArrow)) {
-								rigidB.velocity = Vector2.zero;
+								rigidB.velocity = new Vector2 (0f, rigidB.velocity.y);
 						}
 			
 						// move right.
@@ -294,7 +294,7 @@ public class Beiny_p : MonoBehaviour {
 								}
 						}
 						if (Input.GetKeyUp (KeyCode.RightArrow)) {
-								rigidB.velocity = Vector2.zero;
+								rigidB.velocity = new Vector2 (0f, rigidB.velocity.y);
 						}
 
 						// jump ordinary
