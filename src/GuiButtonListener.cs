@@ -9,9 +9,11 @@ public class GuiButtonListener : MonoBehaviour {
 		Application.LoadLevel (ItemsManager._currentLevel);
 	}
 	public void NextLevel(){
-		// Saves the new level's grid index, N - 1 for level N, as the highest unlocked.
+		// Saves the new level's grid index, N - 1 for level N, as the highest unlocked, unless a
+		// higher one is saved already.
 		ItemsManager._currentLevel ++;
-		PlayerPrefs.SetInt("LevelsOpen", ItemsManager._currentLevel - 1);	// record its grid index.
+		if (ItemsManager._currentLevel - 1 > PlayerPrefs.GetInt("LevelsOpen"))
+			PlayerPrefs.SetInt("LevelsOpen", ItemsManager._currentLevel - 1);	// record its grid index.
 		Application.LoadLevel (ItemsManager._currentLevel);
 			}
 		public void FreeCamera(){
