@@ -68,6 +68,7 @@ public class MenuObject : MonoBehaviour
         {
             camMove.x = 0.3f;
             onStart = true;
+            onBack = false;
 
             levelStackPos.y = 14.3f;
             levelStack.transform.position = levelStackPos;
@@ -80,6 +81,7 @@ public class MenuObject : MonoBehaviour
         {
             camMove.x = 0.3f;
             onOptions = true;
+            onBack = false;
 
             optionsPos.x = 400;
             optionsPos.y = 350;
@@ -90,6 +92,7 @@ public class MenuObject : MonoBehaviour
         {
             camMove.x = 0.3f;
             onAuthor = true;
+            onBack = false;
 
             optionsPos.x = 450;
             optionsPos.y = 300;
@@ -106,6 +109,9 @@ public class MenuObject : MonoBehaviour
         {
             camMove.x = -0.3f;
             onBack = true;
+            onStart = false;
+            onOptions = false;
+            onAuthor = false;
 
             // Back hides both panels together. It reuses the x of whichever panel was shown last.
             optionsPos.y = -300;

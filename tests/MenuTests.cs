@@ -48,6 +48,10 @@ public class MenuTests : Game
 		Assert.Equal(-300, Position("OptionsPanel").y);
 		Run("click Back");
 		Assert.Equal(-300, Position("AuthorText").y);
+		Run("wait 20", "click Start", "wait 60");
+		Assert.InRange(Position("Main Camera").x, 30.8f, 31.2f);
+		Run("click Back", "wait 80", "click Start", "wait 20", "click Back", "wait 200");
+		Assert.InRange(Position("Main Camera").x, 10.4f, 10.8f);
 		Assert.False(Application.quit);
 		Run("click Exit");
 		Assert.True(Application.quit);
