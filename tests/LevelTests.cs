@@ -32,6 +32,10 @@ public class LevelTests : Game
 		Assert.Equal(180, GameObject.Find("Beiny_p").transform.eulerAngles.y);
 		Run("call Beiny_p ToLeftUp");
 		Assert.Equal(0, Velocity("Beiny_p").x);
+		Run("down Space", "down LeftArrow", "wait", "up Space", "up LeftArrow", "wait");
+		Assert.Equal(new Vector2(0, 35), Velocity("Beiny_p"));
+		Run("down Space", "down RightArrow", "wait", "up Space", "up RightArrow", "wait");
+		Assert.Equal(new Vector2(0, 35), Velocity("Beiny_p"));
 	}
 
 	[Fact]
@@ -153,6 +157,9 @@ public class LevelTests : Game
 		Run("wait", "call GuiButtons NextLevel", "wait", "call GuiButtons ToMenu", "wait 2");
 		Assert.Equal(0, GameObject.Find("Level2").transform.Find("Buttons_1").GetComponent<Renderer>().sortingOrder);
 		Assert.Equal(2, GameObject.Find("Level3").transform.Find("Buttons_1").GetComponent<Renderer>().sortingOrder);
+		PlayerPrefs.SetInt("LevelsOpen", 2);
+		Run("click Level1", "wait", "call GuiButtons NextLevel", "wait", "call GuiButtons ToMenu", "wait 2");
+		Assert.Equal(0, GameObject.Find("Level3").transform.Find("Buttons_1").GetComponent<Renderer>().sortingOrder);
 	}
 
 	[Fact]
