@@ -112,10 +112,10 @@ public class Cutter : MonoBehaviour {
 			_angle2.z = Mathf.Sin (_cycle2 * Mathf.PI / (37) + 80) * 35;
 			part.transform.localEulerAngles = _angle2;
 		}
-		// Counters wrap at 10000 so the float phase stays small.
-		if (_cycle >= 10000)
+		// Counters wrap at 9990, 135 whole 74-frame periods, so the float phase stays small.
+		if (_cycle >= 9990)
 						_cycle = 0;
-		if (_cycle2 >= 10000)
+		if (_cycle2 >= 9990)
 			_cycle2 = 0;
 	}
 }

@@ -124,10 +124,10 @@ public class Enemy : MonoBehaviour {
 			_angle2.y = _angle2.y - 4;
 			part.transform.localPosition = _angle2;
 				}
-		// Counters wrap at 10000 so the float phase stays small.
-		if(_cycle>=10000)
+		// Counters wrap at 9600, 60 whole 160-frame periods, so the float phase stays small.
+		if(_cycle>=9600)
 			_cycle = 0;
-		if(_cycle2>=10000)
+		if(_cycle2>=9600)
 			_cycle2 = 0;
 		}
 
