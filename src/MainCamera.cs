@@ -119,10 +119,9 @@ public class MainCamera : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButton(0))
 		{
-			Vector3 MouseCord = Input.mousePosition;
 			// Screen y starts at the bottom, so dragging only works above the lowest 1/3.2 of the
 			// screen.
-			if(MouseCord.y>GetComponent<Camera>().pixelHeight/3.2F)
+			if(Input.mousePosition.y>GetComponent<Camera>().pixelHeight/3.2F)
 			{
 				freeCam = true;
 				mousePoint = GetComponent<Camera>().ScreenToWorldPoint( Input.mousePosition );

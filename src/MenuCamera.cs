@@ -69,9 +69,8 @@ public class MenuCamera : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
     {
-        Vector3 isVisibleCheck = transform.position;
         // Descent stops once the camera's y minus the half view reaches 0.
-        if (isVisibleCheck.y - semyViewY <= 0.0f)
+        if (transform.position.y - semyViewY <= 0.0f)
         {
             camPos.y = 0;
         }

@@ -145,13 +145,11 @@ public class MenuObject : MonoBehaviour
 	    // also stops the label.
 	    if (onPress)
         {
-            Vector3 isVisibleCheck = label.transform.position;
-            if (isVisibleCheck.y < 10.8f)
+            if (label.transform.position.y < 10.8f)
             {
                 label.transform.Translate(labelMove);
             }
-            isVisibleCheck = menu.transform.position;
-            if (isVisibleCheck.y < 9.8f)
+            if (menu.transform.position.y < 9.8f)
             {
                 menu.transform.Translate(labelMove);
             }
@@ -166,8 +164,7 @@ public class MenuObject : MonoBehaviour
             onOptions ||
             onAuthor)
         {
-            Vector3 isVisibleCheck = cam.transform.position;
-            if (isVisibleCheck.x < 30.8f)
+            if (cam.transform.position.x < 30.8f)
             {
                 cam.transform.Translate(camMove);
             }
