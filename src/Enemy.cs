@@ -23,8 +23,8 @@ public class Enemy : MonoBehaviour {
 	private float _cycle;
 	private float _cycle2;
 	private float _cycleY;
-	private Vector3 _angle;
-	private Vector3 _angle2;
+	private Vector3 _footPos;
+	private Vector3 _footPos2;
 	private bool stop;
 
 
@@ -33,9 +33,9 @@ public class Enemy : MonoBehaviour {
 		course.x = 0;
 		course.y = 0;
 		walk.x = -2;
-		_angle.x = 0;
-		_angle.y = -4;
-		_angle.z = 0;
+		_footPos.x = 0;
+		_footPos.y = -4;
+		_footPos.z = 0;
 		
 		animate = enemyDie.GetComponent<Animator> ();	// animator for enemyDie
 	}
@@ -111,18 +111,18 @@ public class Enemy : MonoBehaviour {
 		if (cosin == false) {
 
 						_cycle++;
-			_angle.x = Mathf.Sin (_cycle * Mathf.PI / (80)) * 1;
-			_angle.y = Mathf.Cos (_cycle * Mathf.PI / (80) + 160) * 0.3f;
-			_angle.x = _angle.x - 1;
-			_angle.y = _angle.y - 4;
-			part.transform.localPosition = _angle;		
+			_footPos.x = Mathf.Sin (_cycle * Mathf.PI / (80)) * 1;
+			_footPos.y = Mathf.Cos (_cycle * Mathf.PI / (80) + 160) * 0.3f;
+			_footPos.x = _footPos.x - 1;
+			_footPos.y = _footPos.y - 4;
+			part.transform.localPosition = _footPos;		
 		} else {
 			_cycle2++;
-			_angle2.x = Mathf.Cos (_cycle2 * Mathf.PI / (80) + 20) * 1;
-			_angle2.y = Mathf.Sin (_cycle2 * Mathf.PI / (80) + 140) * 0.3f;
-			_angle2.x = _angle2.x - 1;
-			_angle2.y = _angle2.y - 4;
-			part.transform.localPosition = _angle2;
+			_footPos2.x = Mathf.Cos (_cycle2 * Mathf.PI / (80) + 20) * 1;
+			_footPos2.y = Mathf.Sin (_cycle2 * Mathf.PI / (80) + 140) * 0.3f;
+			_footPos2.x = _footPos2.x - 1;
+			_footPos2.y = _footPos2.y - 4;
+			part.transform.localPosition = _footPos2;
 				}
 		// Counters wrap at 9600, 60 whole 160-frame periods, so the float phase stays small.
 		if(_cycle>=9600)
