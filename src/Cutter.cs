@@ -75,7 +75,7 @@ public class Cutter : MonoBehaviour {
 		
 		_cycleY++;
 		// Torso bobs 0.2 up and down with a 40-frame period.
-		_localPos.y = Mathf.Sin (_cycleY * Mathf.PI / (20)) * 0.2f;
+		_localPos.y = Mathf.Sin (_cycleY * Mathf.PI / 20) * 0.2f;
 		if (_cycleY >= 10000)
 			_cycleY = 0;
 		
@@ -105,11 +105,11 @@ public class Cutter : MonoBehaviour {
 		if (cosin == false) {
 			
 			_cycle++;
-			_angle.z = Mathf.Cos (_cycle * Mathf.PI / (37)) * 35;
+			_angle.z = Mathf.Cos (_cycle * Mathf.PI / 37) * 35;
 			part.transform.localEulerAngles = _angle;		
 		} else {
 			_cycle2++;
-			_angle2.z = Mathf.Sin (_cycle2 * Mathf.PI / (37) + 80) * 35;
+			_angle2.z = Mathf.Sin (_cycle2 * Mathf.PI / 37 + 80) * 35;
 			part.transform.localEulerAngles = _angle2;
 		}
 		// Counters wrap at 9990, 135 whole 74-frame periods, so the float phase stays small.

@@ -83,7 +83,7 @@ public class Enemy : MonoBehaviour {
 		
 		_cycleY++;
 		// Torso bobs 0.3 with an 80-frame period.
-		_localPos.y = Mathf.Sin (_cycleY * Mathf.PI / (40) + 180) * 0.3f;
+		_localPos.y = Mathf.Sin (_cycleY * Mathf.PI / 40 + 180) * 0.3f;
 		if (_cycleY >= 10000)
 			_cycleY = 0;
 		}
@@ -111,15 +111,15 @@ public class Enemy : MonoBehaviour {
 		if (cosin == false) {
 
 						_cycle++;
-			_footPos.x = Mathf.Sin (_cycle * Mathf.PI / (80)) * 1;
-			_footPos.y = Mathf.Cos (_cycle * Mathf.PI / (80) + 160) * 0.3f;
+			_footPos.x = Mathf.Sin (_cycle * Mathf.PI / 80) * 1;
+			_footPos.y = Mathf.Cos (_cycle * Mathf.PI / 80 + 160) * 0.3f;
 			_footPos.x = _footPos.x - 1;
 			_footPos.y = _footPos.y - 4;
 			part.transform.localPosition = _footPos;		
 		} else {
 			_cycle2++;
-			_footPos2.x = Mathf.Cos (_cycle2 * Mathf.PI / (80) + 20) * 1;
-			_footPos2.y = Mathf.Sin (_cycle2 * Mathf.PI / (80) + 140) * 0.3f;
+			_footPos2.x = Mathf.Cos (_cycle2 * Mathf.PI / 80 + 20) * 1;
+			_footPos2.y = Mathf.Sin (_cycle2 * Mathf.PI / 80 + 140) * 0.3f;
 			_footPos2.x = _footPos2.x - 1;
 			_footPos2.y = _footPos2.y - 4;
 			part.transform.localPosition = _footPos2;
